@@ -177,7 +177,8 @@ namespace VDNMgr.Controllers
                     if (!uint.TryParse(formattedValue as string, out formattedSerialNumber) 
                             || !VdnEntry.IsValidSerialNumber(formattedSerialNumber))
                     {
-                        vdnMgrMainForm.ShowWarningMessage(Strings.InvalidSerialNumber);
+                        vdnMgrMainForm.ShowWarningMessage(new StringBuilder().
+                            AppendFormat(Strings.InvalidSerialNumber, 1, Constants.MaxSerialNumber).ToString());
                         return false;
                     }
                     foreach (VdnEntryUI entry in vdnEntries)

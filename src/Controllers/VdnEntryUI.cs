@@ -1,0 +1,44 @@
+using VDNMgr.Model;
+using VDNMgr.Model.DataTypes;
+using VDNMgr.Resources;
+
+namespace VDNMgr.Controllers
+{
+    /// <summary>
+    /// A row of the VDN grid: an entry plus the position of its device on the subnet.
+    /// </summary>
+    public class VdnEntryUI
+    {
+        public VdnEntryUI(uint serialNumber, string virtualDeviceName, ISubnet subnet)
+        {
+            SerialNumber = serialNumber;
+            VirtualDeviceName = virtualDeviceName;
+            this.subnet = subnet;
+        }
+
+        public VdnEntryUI(VdnEntry vdnEntry, ISubnet subnet)
+            : this(vdnEntry.SerialNumber, vdnEntry.VirtualDeviceName, subnet)
+        {
+        }
+
+        public uint SerialNumber { get; set; }
+
+        public string VirtualDeviceName { get; set; }
+
+        /// <summary>
+        /// Looked up on every read, so it follows the latest refresh of the subnet's devices.
+        /// </summary>
+        public string Position
+        {
+            get
+            {
+                var device = subnet.Devices.Find(d => d.SerialNumber == SerialNumber);
+                return device == null ? Strings.Missing : device.Position.ToString();
+            }
+        }
+
+        #region private
+        private ISubnet subnet;
+        #endregion
+    }
+}
