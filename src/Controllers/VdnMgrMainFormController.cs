@@ -117,11 +117,15 @@ namespace VDNMgr.Controllers
                 vdnMgrMainForm.ShowWarningMessage(Strings.TableCannotContainMoreThan60Entries);
                 return;
             }
+            // The grid is unbound while entries are added: Mono's grid takes the first entry added
+            // to an empty table for the user entering its new row.
+            vdnMgrMainForm.VdnTableDataSource = null;
             foreach (Device selectedDevice in selectedDevices)
             {
                 var entry = new VdnEntryUI(selectedDevice.SerialNumber, GenerateUniqueVirtualDeviceName(), subnet);
                 vdnEntries.Add(entry);
             }
+            vdnMgrMainForm.VdnTableDataSource = vdnEntries;
         }
 
         public void ReplaceSerialNumber()
@@ -174,7 +178,7 @@ namespace VDNMgr.Controllers
                 case "SerialNumber":
                 {
                     uint formattedSerialNumber = 0;
-                    if (!uint.TryParse(formattedValue as string, out formattedSerialNumber) 
+                    if (!uint.TryParse(Convert.ToString(formattedValue), out formattedSerialNumber) 
                             || !VdnEntry.IsValidSerialNumber(formattedSerialNumber))
                     {
                         vdnMgrMainForm.ShowWarningMessage(new StringBuilder().
@@ -301,11 +305,14 @@ namespace VDNMgr.Controllers
             {
                 vdnMgrMainForm.Cursor = Cursors.WaitCursor;
                 subnet.LoadVdnTable();
+                // Unbound while refilled, as in AddSelectedDevicesToVdnTable.
+                vdnMgrMainForm.VdnTableDataSource = null;
                 vdnEntries.Clear();
                 foreach (var vdnEntry in subnet.VdnTable)
                 {
                     vdnEntries.Add(new VdnEntryUI(vdnEntry, subnet));
                 }
+                vdnMgrMainForm.VdnTableDataSource = vdnEntries;
                 return true;
             }
             catch (Exception ex)
