@@ -305,9 +305,9 @@ namespace VDNMgr.Controllers
             {
                 vdnMgrMainForm.Cursor = Cursors.WaitCursor;
                 subnet.LoadVdnTable();
+                vdnEntries.Clear();
                 // Unbound while refilled, as in AddSelectedDevicesToVdnTable.
                 vdnMgrMainForm.VdnTableDataSource = null;
-                vdnEntries.Clear();
                 foreach (var vdnEntry in subnet.VdnTable)
                 {
                     vdnEntries.Add(new VdnEntryUI(vdnEntry, subnet));
