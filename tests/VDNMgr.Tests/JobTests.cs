@@ -218,6 +218,7 @@ namespace VDNMgr.Tests
         [Fact]
         public void TheIpAddressIsRememberedFromOneRunToTheNext()
         {
+            Properties.Settings.Default.Save(); // none saved yet
             using (new StandIn())
             {
                 controller.Load();
