@@ -31,7 +31,7 @@ namespace VDNMgr.Model.DataTypes
 
         public static bool IsValidVirtualDeviceName(string virtualDeviceName)
         {
-            return virtualDeviceName != null && Regex.IsMatch(virtualDeviceName, "^[A-Za-z0-9]{1,63}$");
+            return Regex.IsMatch(virtualDeviceName, "^[A-Za-z0-9]{1,63}$");
         }
         #endregion
     }
