@@ -212,6 +212,8 @@ namespace VDNMgr.Views
             this.vdnTableDataGridView.TabIndex = 0;
             this.vdnTableDataGridView.UserAddedRow += new DataGridViewRowEventHandler(this.vdnTableDataGridView_UserAddedRow);
             this.vdnTableDataGridView.CellValidated += new DataGridViewCellEventHandler(this.vdnTableDataGridView_CellValidated);
+            this.vdnTableDataGridView.CellEndEdit += new DataGridViewCellEventHandler(this.vdnTableDataGridView_CellValidated);
+            this.vdnTableDataGridView.DataError += new DataGridViewDataErrorEventHandler(this.vdnTableDataGridView_DataError);
             this.vdnTableDataGridView.CellValidating += new DataGridViewCellValidatingEventHandler(this.vdnTableDataGridView_CellValidating);
             this.vdnTableDataGridView.RowsAdded += new DataGridViewRowsAddedEventHandler(this.vdnTableDataGridView_RowsAdded);
             this.vdnTableDataGridView.RowsRemoved += new DataGridViewRowsRemovedEventHandler(this.vdnTableDataGridView_RowsRemoved);

@@ -219,6 +219,8 @@ namespace VDNMgr.Views
 
         private void vdnTableDataGridView_CellValidated(object sender, DataGridViewCellEventArgs e)
         {
+            // Also wired to CellEndEdit: Mono's grid raises CellValidated before it pushes the value
+            // into the entry, CellEndEdit after it, so the unassigned list follows the new value.
             controller.VdnTableCellValidated(e.RowIndex);
         }
 
@@ -231,6 +233,15 @@ namespace VDNMgr.Views
                 e.Cancel = true;
             else
                 e.Cancel = false;
+        }
+
+        private void vdnTableDataGridView_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            // Mono's grid parses the edited text before CellValidating and, when it does not parse,
+            // raises only this event; the text gets the same check and warning as CellValidating.
+            if ((e.Context & DataGridViewDataErrorContexts.Commit) != 0)
+                e.Cancel = !controller.VdnTableCellValidating(vdnTableDataGridView.Columns[e.ColumnIndex].DataPropertyName,
+                    e.RowIndex, vdnTableDataGridView[e.ColumnIndex, e.RowIndex].EditedFormattedValue);
         }
 
         private void vdnTableDataGridView_KeyPress(object sender, KeyPressEventArgs e)
