@@ -111,15 +111,21 @@ namespace VDNMgr.Controllers
         {
             var selectedDevices = vdnMgrMainForm.UnassignedDevicesSelectedItems;
             // The whole selection is checked against the limit before any entry is added, so the
-            // table is either given every selected device or none.
-            if (vdnEntries.Count + selectedDevices.Count > Constants.LastVdnNumber)
+            // table is either given every selected device or none. An entry made for the grid's
+            // new row and never typed into does not count.
+            if (vdnEntries.Count - vdnEntries.NewItems.Count + selectedDevices.Count > Constants.LastVdnNumber)
             {
                 vdnMgrMainForm.ShowWarningMessage(Strings.TableCannotContainMoreThan60Entries);
                 return;
             }
             // The grid is unbound while entries are added: Mono's grid takes the first entry added
-            // to an empty table for the user entering its new row.
+            // to an empty table for the user entering its new row. An entry made for the new row
+            // and never typed into is dropped, so that none is added behind it.
             vdnMgrMainForm.VdnTableDataSource = null;
+            foreach (var newEntry in vdnEntries.NewItems)
+            {
+                vdnEntries.Remove(newEntry);
+            }
             foreach (Device selectedDevice in selectedDevices)
             {
                 var entry = new VdnEntryUI(selectedDevice.SerialNumber, GenerateUniqueVirtualDeviceName(), subnet);
@@ -156,15 +162,71 @@ namespace VDNMgr.Controllers
 
         public void VdnTableUserAddedRow()
         {
+            // Mono's grid raises this again from inside the cancel and the removals below, which
+            // are not the user's entering the new row.
+            if (!changingNewRow)
+                newRowEntered = true;
+        }
+
+        /// <summary>
+        /// Run once the grid is done: Mono's grid makes an entry for its new row from inside its own
+        /// moves into and out of that row too, and can leave one behind as an ordinary row.
+        /// </summary>
+        public void VdnTableAfterUserAddedRow(int currentItemIndex)
+        {
+            var entered = newRowEntered;
+            newRowEntered = false;
+            changingNewRow = true;
+            var newEntries = vdnEntries.NewItems;
+            var currentEntry = currentItemIndex >= 0 && currentItemIndex < vdnEntries.Count ? vdnEntries[currentItemIndex] : null;
+            if (newEntries.Count > 1)
+            {
+                // One is kept: the current row's, else the last, under the new row (removing the
+                // current row would send the grid into its new row again), with the serial number
+                // and name of the first one made.
+                var keptEntry = newEntries.Contains(currentEntry) ? currentEntry : vdnEntries[vdnEntries.Count - 1];
+                if (newEntries.Contains(keptEntry))
+                {
+                    keptEntry.SerialNumber = newEntries[0].SerialNumber;
+                    keptEntry.VirtualDeviceName = newEntries[0].VirtualDeviceName;
+                }
+                foreach (var newEntry in newEntries)
+                {
+                    if (newEntry != keptEntry)
+                        vdnEntries.Remove(newEntry);
+                }
+            }
             // The grid adds the new row before this runs, so a count above the limit means the row
-            // just added must be cancelled.
-            if (vdnEntries.Count > Constants.LastVdnNumber)
+            // just added must be cancelled, while the user is in it.
+            if (entered && IsNewEntryPastTheLimit(currentEntry))
             {
                 vdnMgrMainForm.VdnTableCancelEdit();
                 vdnMgrMainForm.ShowWarningMessage(Strings.TableCannotContainMoreThan60Entries);
             }
+            changingNewRow = false;
         }
-        
+
+        /// <summary>
+        /// Mono's grid does not raise UserAddedRow again when its new row, entered before, is typed
+        /// into: an entry for the new row is not edited past the limit either.
+        /// </summary>
+        public bool VdnTableCellBeginEdit(int itemIndex)
+        {
+            if (itemIndex < vdnEntries.Count && IsNewEntryPastTheLimit(vdnEntries[itemIndex]))
+            {
+                vdnMgrMainForm.ShowWarningMessage(Strings.TableCannotContainMoreThan60Entries);
+                return false;
+            }
+            return true;
+        }
+
+        public void VdnTableCellValueChanged(int itemIndex)
+        {
+            // An entry counts as added once a value is committed in it: Mono's grid would cancel
+            // it when it next enters its new row.
+            vdnEntries.EndNew(itemIndex);
+        }
+
         public void VdnTableCellValidated(int itemIndex)
         {
             UpdateUnassignedDevices();
@@ -260,9 +322,12 @@ namespace VDNMgr.Controllers
             {
                 vdnMgrMainForm.Cursor = Cursors.WaitCursor;
                 var newVdnTable = new List<VdnEntry>();
+                var newEntries = vdnEntries.NewItems;
                 foreach (VdnEntryUI vdnEntry in vdnEntries)
                 {
-                    newVdnTable.Add(new VdnEntry(vdnEntry.SerialNumber, vdnEntry.VirtualDeviceName));
+                    // An entry made for the grid's new row is not stored until it is typed into.
+                    if (!newEntries.Contains(vdnEntry))
+                        newVdnTable.Add(new VdnEntry(vdnEntry.SerialNumber, vdnEntry.VirtualDeviceName));
                 }
                 subnet.VdnTable = newVdnTable;
                 subnet.StoreVdnTable();
@@ -305,9 +370,10 @@ namespace VDNMgr.Controllers
             {
                 vdnMgrMainForm.Cursor = Cursors.WaitCursor;
                 subnet.LoadVdnTable();
-                vdnEntries.Clear();
-                // Unbound while refilled, as in AddSelectedDevicesToVdnTable.
+                // Unbound while refilled, as in AddSelectedDevicesToVdnTable, and before clearing,
+                // which also clears what Mono's grid makes for its new row as it is unbound.
                 vdnMgrMainForm.VdnTableDataSource = null;
+                vdnEntries.Clear();
                 foreach (var vdnEntry in subnet.VdnTable)
                 {
                     vdnEntries.Add(new VdnEntryUI(vdnEntry, subnet));
@@ -324,6 +390,15 @@ namespace VDNMgr.Controllers
             {
                 vdnMgrMainForm.Cursor = Cursors.Default;
             }
+        }
+
+        /// <summary>
+        /// The entries typed into count, with the one for the new row.
+        /// </summary>
+        private bool IsNewEntryPastTheLimit(VdnEntryUI entry)
+        {
+            var newEntries = vdnEntries.NewItems;
+            return newEntries.Contains(entry) && vdnEntries.Count - newEntries.Count + 1 > Constants.LastVdnNumber;
         }
 
         private string GenerateUniqueVirtualDeviceName()
@@ -387,6 +462,8 @@ namespace VDNMgr.Controllers
         private IIpAddressForm ipAddressForm;
         private ISubnet subnet;
         private ISettingsWrapper settings;
+        private bool newRowEntered;
+        private bool changingNewRow;
         #endregion
     }
 }

@@ -21,6 +21,10 @@ namespace VDNMgr.Utility
         event ListChangedEventHandler ListChanged;
         void CancelNew(int itemIndex);
         void EndNew(int itemIndex);
+        /// <summary>
+        /// The items made by AddNew that no value has been committed in yet, through EndNew.
+        /// </summary>
+        List<T> NewItems { get; }
         void ResetBindings();
         void ResetItem(int position);
 

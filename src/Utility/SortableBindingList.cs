@@ -43,7 +43,10 @@ namespace VDNMgr.Utility
             // Items of a BindingList is a List<T>, so sorting it in place reorders the bound rows
             // without raising per-item change events.
             var list = Items as List<T>;
-            list.Sort((lhs, rhs) =>
+            // A new item in the last place, under the grid's new row, stays out of the sort and
+            // last, where BindingList keeps its index for CancelNew.
+            var sortCount = Count > 0 && newItems.Contains(this[Count - 1]) ? Count - 1 : Count;
+            list.Sort(0, sortCount, Comparer<T>.Create((lhs, rhs) =>
             {
                 if (sortProperty != null)
                 {
@@ -68,7 +71,7 @@ namespace VDNMgr.Utility
                 }
                 // With no sort property every pair compares equal.
                 return 0;
-            });
+            }));
         }
 
         /// <summary>
@@ -79,6 +82,57 @@ namespace VDNMgr.Utility
         {
             sortDirection = ListSortDirection.Ascending;
             sortProperty = null;
+        }
+
+        #endregion
+
+        #region Adding
+
+        // Mono's grid (6.8) asks for a new item each time its new row is entered and again from
+        // inside every cancel of that row, where an item made before can stay behind as an
+        // ordinary row. The items that AddNew made are kept here until a value is committed in
+        // them, which the program tells through ISortableBindingList.EndNew.
+        private readonly List<T> newItems = new List<T>();
+
+        public List<T> NewItems
+        {
+            get
+            {
+                newItems.RemoveAll(item => !Contains(item));
+                return new List<T>(newItems);
+            }
+        }
+
+        // The item that BindingList holds as added but not yet ended or cancelled.
+        private T openItem;
+
+        /// <summary>
+        /// Mono's grid can ask again while its new row still holds the open item, as when the
+        /// first item goes into an empty list or Enter leaves the last row: that item is handed
+        /// back rather than a second one made.
+        /// </summary>
+        protected override object AddNewCore()
+        {
+            if (openItem == null || !Contains(openItem))
+            {
+                openItem = (T)base.AddNewCore();
+                newItems.Add(openItem);
+            }
+            return openItem;
+        }
+
+        public override void EndNew(int itemIndex)
+        {
+            if (itemIndex >= 0 && itemIndex == IndexOf(openItem))
+                openItem = default(T);
+            base.EndNew(itemIndex);
+        }
+
+        public override void CancelNew(int itemIndex)
+        {
+            if (itemIndex >= 0 && itemIndex == IndexOf(openItem))
+                openItem = default(T);
+            base.CancelNew(itemIndex);
         }
 
         #endregion
@@ -158,6 +212,12 @@ namespace VDNMgr.Utility
         bool ISortableBindingList<T>.RaiseListChangedEvents { get { return RaiseListChangedEvents; } set { RaiseListChangedEvents = value; } }
         event AddingNewEventHandler ISortableBindingList<T>.AddingNew { add { AddingNew += value; } remove { AddingNew -= value; } }
         T ISortableBindingList<T>.AddNew() { return AddNew(); }
+        void ISortableBindingList<T>.EndNew(int itemIndex)
+        {
+            if (itemIndex >= 0 && itemIndex < Count)
+                newItems.Remove(this[itemIndex]);
+            EndNew(itemIndex);
+        }
         void ISortableBindingList<T>.ResetBindings() { ResetBindings(); }
         void ISortableBindingList<T>.ResetItem(int position) { ResetItem(position); }
         

@@ -213,6 +213,9 @@ namespace VDNMgr.Views
             this.vdnTableDataGridView.UserAddedRow += new DataGridViewRowEventHandler(this.vdnTableDataGridView_UserAddedRow);
             this.vdnTableDataGridView.CellValidated += new DataGridViewCellEventHandler(this.vdnTableDataGridView_CellValidated);
             this.vdnTableDataGridView.CellEndEdit += new DataGridViewCellEventHandler(this.vdnTableDataGridView_CellValidated);
+            this.vdnTableDataGridView.CellValueChanged += new DataGridViewCellEventHandler(this.vdnTableDataGridView_CellValueChanged);
+            this.vdnTableDataGridView.CellFormatting += new DataGridViewCellFormattingEventHandler(this.vdnTableDataGridView_CellFormatting);
+            this.vdnTableDataGridView.CellBeginEdit += new DataGridViewCellCancelEventHandler(this.vdnTableDataGridView_CellBeginEdit);
             this.vdnTableDataGridView.DataError += new DataGridViewDataErrorEventHandler(this.vdnTableDataGridView_DataError);
             this.vdnTableDataGridView.CellValidating += new DataGridViewCellValidatingEventHandler(this.vdnTableDataGridView_CellValidating);
             this.vdnTableDataGridView.RowsAdded += new DataGridViewRowsAddedEventHandler(this.vdnTableDataGridView_RowsAdded);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Windows.Forms;
 using VDNMgr.Factory;
 using VDNMgr.Controllers;
@@ -98,7 +99,15 @@ namespace VDNMgr.Views
 
         public object VdnTableDataSource
         {
-            set { vdnTableDataGridView.DataSource = value; }
+            set
+            {
+                vdnTableDataGridView.DataSource = value;
+                // Bound again once its new row was entered, Mono's grid takes the last entry for its
+                // new row: the list then makes one of its own for that row.
+                var list = value as IBindingList;
+                if (list != null && vdnTableDataGridView.AllowUserToAddRows && vdnTableDataGridView.Rows.Count == list.Count)
+                    list.AddNew();
+            }
         }
 
         public List<object> VdnTableSelectedItems
@@ -214,7 +223,32 @@ namespace VDNMgr.Views
 
         private void vdnTableDataGridView_UserAddedRow(object sender, DataGridViewRowEventArgs e)
         {
+            // Mono's grid also raises this from inside its own moves into and out of its new row,
+            // where no row may be removed or cancelled: the controller runs once the grid is done.
             controller.VdnTableUserAddedRow();
+            BeginInvoke(new MethodInvoker(() => controller.VdnTableAfterUserAddedRow(
+                vdnTableDataGridView.CurrentCell == null ? -1 : vdnTableDataGridView.CurrentCell.RowIndex)));
+        }
+
+        private void vdnTableDataGridView_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            e.Cancel = !controller.VdnTableCellBeginEdit(e.RowIndex);
+        }
+
+        private void vdnTableDataGridView_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            // Mono's grid shows its new row empty; the entry made for it is shown while the row is
+            // current, as on .NET.
+            var row = e.RowIndex >= 0 ? vdnTableDataGridView.Rows[e.RowIndex] : null;
+            if (e.Value == null && row != null && row.IsNewRow && row.DataBoundItem != null
+                && e.RowIndex == vdnTableDataGridView.CurrentCellAddress.Y)
+                e.Value = TypeDescriptor.GetProperties(row.DataBoundItem)[
+                    vdnTableDataGridView.Columns[e.ColumnIndex].DataPropertyName].GetValue(row.DataBoundItem);
+        }
+
+        private void vdnTableDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            controller.VdnTableCellValueChanged(e.RowIndex);
         }
 
         private void vdnTableDataGridView_CellValidated(object sender, DataGridViewCellEventArgs e)

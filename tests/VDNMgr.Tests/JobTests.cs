@@ -178,8 +178,9 @@ namespace VDNMgr.Tests
                 controller.Load();
                 view.UnassignedDevicesSelectedItems = view.Devices.Reverse().Cast<object>().ToList();
                 controller.AddSelectedDevicesToVdnTable();
+                view.Entries.AddNew(); // the grid's new row, not typed into
                 controller.StoreVdnTable();
-                Assert.Equal("Old/7 A2/1002 A3/1001 -", string.Join(" ", new uint[] { 1, 2, 3, 5 }
+                Assert.Equal("Old/7 A2/1002 A3/1001 - -", string.Join(" ", new uint[] { 1, 2, 3, 4, 5 }
                     .Select(Stored).Select(e => e == null ? "-" : e.VirtualDeviceName + "/" + e.SerialNumber)));
             }
         }

@@ -31,11 +31,15 @@ namespace VDNMgr.Tests
             controller.Load();
         }
 
+        /// <summary>
+        /// Entries made in the grid's new row and typed into.
+        /// </summary>
         private void AddNewEntries(int count)
         {
             for (var i = 0; i < count; i++)
             {
-                view.Entries.AddNew();
+                var entry = view.Entries.AddNew();
+                controller.VdnTableCellValueChanged(view.Entries.IndexOf(entry)); // the grid's own call
             }
         }
 
@@ -70,17 +74,56 @@ namespace VDNMgr.Tests
         [Fact]
         public void TheTableHoldsAtMost60Entries()
         {
-            AddNewEntries(60);
+            AddNewEntries(59);
+            view.Entries.AddNew(); // the new row's entry, never typed into, does not count
             view.UnassignedDevicesSelectedItems.Add(new Device(1001, 1));
             controller.AddSelectedDevicesToVdnTable();
             Assert.Equal(60, view.Entries.Count);
-            controller.VdnTableUserAddedRow();
-            Assert.False(view.Cancelled);
+            controller.AddSelectedDevicesToVdnTable();
+            Assert.Equal(60, view.Entries.Count);
 
+            // Mono's grid makes a new row's entry as the user leaves that row: not cancelled.
             view.Entries.AddNew();
             controller.VdnTableUserAddedRow();
+            controller.VdnTableAfterUserAddedRow(0);
+            Assert.False(view.Cancelled);
+
+            controller.VdnTableUserAddedRow();
+            controller.VdnTableAfterUserAddedRow(60);
             Assert.True(view.Cancelled);
-            Assert.Equal(new[] { Strings.TableCannotContainMoreThan60Entries, Strings.TableCannotContainMoreThan60Entries }, view.Warnings);
+
+            // Typed into later, where Mono's grid raises no UserAddedRow: refused too.
+            Assert.True(controller.VdnTableCellBeginEdit(0));
+            Assert.False(controller.VdnTableCellBeginEdit(60));
+            Assert.Equal(Enumerable.Repeat(Strings.TableCannotContainMoreThan60Entries, 3), view.Warnings);
+        }
+
+        [Fact]
+        public void TheNewRowHoldsOneEntryUntilItIsTypedInto()
+        {
+            AddNewEntries(1);
+            var entry = view.Entries.AddNew();
+            Assert.Same(entry, view.Entries.AddNew()); // asked again while it is still open
+
+            // Left behind as an ordinary row by Mono's grid: the current row's entry is kept, else
+            // the last, with the first one's serial number and name.
+            ((ICancelAddNew)view.Entries).EndNew(1);
+            var second = view.Entries.AddNew();
+            controller.VdnTableAfterUserAddedRow(0);
+            Assert.Equal(new[] { "A1/1", "A2/2" }, view.Entries.Select(e => e.VirtualDeviceName + "/" + e.SerialNumber));
+            Assert.Same(second, view.Entries[1]);
+            ((ICancelAddNew)view.Entries).EndNew(1);
+            view.Entries.AddNew();
+            controller.VdnTableAfterUserAddedRow(1);
+            Assert.Same(second, view.Entries.Last());
+
+            // Sorted, it stays last; typed into, it is sorted like the others.
+            var serialNumber = TypeDescriptor.GetProperties(typeof(VdnEntryUI))["SerialNumber"];
+            ((IBindingList)view.Entries).ApplySort(serialNumber, ListSortDirection.Descending);
+            Assert.Same(second, view.Entries.Last());
+            controller.VdnTableCellValueChanged(1);
+            ((IBindingList)view.Entries).ApplySort(serialNumber, ListSortDirection.Descending);
+            Assert.Same(second, view.Entries.First());
         }
 
         [Fact]
