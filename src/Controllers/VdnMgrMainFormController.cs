@@ -113,7 +113,7 @@ namespace VDNMgr.Controllers
             // The whole selection is checked against the limit before any entry is added, so the
             // table is either given every selected device or none. An entry made for the grid's
             // new row and never typed into does not count.
-            if (vdnEntries.Count - vdnEntries.NewItems.Count + selectedDevices.Count > Constants.LastVdnNumber)
+            if (TypedEntryCount() + selectedDevices.Count > Constants.LastVdnNumber)
             {
                 vdnMgrMainForm.ShowWarningMessage(Strings.TableCannotContainMoreThan60Entries);
                 return;
@@ -397,8 +397,12 @@ namespace VDNMgr.Controllers
         /// </summary>
         private bool IsNewEntryPastTheLimit(VdnEntryUI entry)
         {
-            var newEntries = vdnEntries.NewItems;
-            return newEntries.Contains(entry) && vdnEntries.Count - newEntries.Count + 1 > Constants.LastVdnNumber;
+            return vdnEntries.NewItems.Contains(entry) && TypedEntryCount() + 1 > Constants.LastVdnNumber;
+        }
+
+        private int TypedEntryCount()
+        {
+            return vdnEntries.Count - vdnEntries.NewItems.Count;
         }
 
         private string GenerateUniqueVirtualDeviceName()
