@@ -46,7 +46,10 @@ namespace VDNMgr.Model
         {
             if (tcpClient != null)
             {
-                tcpClient.GetStream().Close();
+                // A socket that a failed send or receive left unconnected has no stream to get;
+                // closing the client still releases it.
+                if (tcpClient.Connected)
+                    tcpClient.GetStream().Close();
                 tcpClient.Close();
                 tcpClient = null;
             }

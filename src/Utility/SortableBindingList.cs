@@ -40,8 +40,8 @@ namespace VDNMgr.Utility
             sortProperty = prop;
             sortDirection = direction;
 
-            // Items of a BindingList is a List<T>, so sorting it in place reorders the bound rows
-            // without raising per-item change events.
+            // Items of a BindingList is a List<T>, sorted in place without per-item change events;
+            // a reset after it tells the bound grid to show the new order.
             var list = Items as List<T>;
             // A new item in the last place, under the grid's new row, stays out of the sort and
             // last, where BindingList keeps its index for CancelNew.
@@ -72,6 +72,10 @@ namespace VDNMgr.Utility
                 // With no sort property every pair compares equal.
                 return 0;
             }));
+            // Not while the grid's new row holds that item: Mono's grid rebinds on a reset and would
+            // make it an ordinary row, and draws the sorted rows all the same.
+            if (sortCount == Count)
+                OnListChanged(new ListChangedEventArgs(ListChangedType.Reset, -1));
         }
 
         /// <summary>

@@ -303,7 +303,8 @@ namespace VDNMgr.Views
 
         private void aboutToolStripButton_Click(object sender, EventArgs e)
         {
-            new AboutBox().ShowDialog(this);
+            using (var aboutBox = new AboutBox())
+                aboutBox.ShowDialog(this);
         }
         #endregion Event handlers
 

@@ -201,8 +201,11 @@ namespace VDNMgr.Tests
         public void SortingAGridColumnOrdersItsList()
         {
             IBindingList list = new SortableBindingList<Device> { new Device(1002, 1), new Device(1001, 2) };
+            ListChangedType? change = null;
+            list.ListChanged += (sender, e) => change = e.ListChangedType;
             list.ApplySort(TypeDescriptor.GetProperties(typeof(Device))["SerialNumber"], ListSortDirection.Ascending);
             Assert.Equal(new uint[] { 1001, 1002 }, list.Cast<Device>().Select(d => d.SerialNumber));
+            Assert.Equal(ListChangedType.Reset, change); // the bound grid shows the new order
         }
 
         [Fact]

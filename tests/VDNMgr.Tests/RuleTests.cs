@@ -240,6 +240,19 @@ namespace VDNMgr.Tests
                 Assert.Throws<CommunicationException>(() => wrapper.Connect("not an address")).Message);
             Assert.Equal("Could not connect to \"127.0.0.1\".",
                 Assert.Throws<CommunicationException>(() => wrapper.Connect("127.0.0.1")).Message);
+
+            // A link that the device control dropped is reported, and closed for the next connect.
+            var listener = new TcpListener(IPAddress.Loopback, Constants.DeviceControlPort);
+            listener.Start();
+            wrapper.Connect("127.0.0.1");
+            using (var client = listener.AcceptTcpClient())
+                client.LingerState = new LingerOption(true, 0); // closing resets the link
+            Assert.Equal(Strings.CommunicationError,
+                Assert.Throws<CommunicationException>(() => wrapper.GetSerialAtPos(1)).Message);
+            wrapper.Disconnect();
+            wrapper.Connect("127.0.0.1");
+            wrapper.Disconnect();
+            listener.Stop();
         }
 
         [Fact]
