@@ -1,6 +1,5 @@
 using VDNMgr.Model;
 using VDNMgr.Model.DataTypes;
-using VDNMgr.Resources;
 
 namespace VDNMgr.Controllers
 {
@@ -26,14 +25,15 @@ namespace VDNMgr.Controllers
         public string VirtualDeviceName { get; set; }
 
         /// <summary>
-        /// Looked up on every read, so it follows the latest refresh of the subnet's devices.
+        /// Looked up on every read, so it follows the latest refresh of the subnet's devices. A number,
+        /// so that it sorts as one; null, which the grid shows as Missing, when the device is absent.
         /// </summary>
-        public string Position
+        public uint? Position
         {
             get
             {
                 var device = subnet.Devices.Find(d => d.SerialNumber == SerialNumber);
-                return device == null ? Strings.Missing : device.Position.ToString();
+                return device == null ? (uint?)null : device.Position;
             }
         }
 

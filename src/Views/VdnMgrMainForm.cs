@@ -244,6 +244,13 @@ namespace VDNMgr.Views
                 && e.RowIndex == vdnTableDataGridView.CurrentCellAddress.Y)
                 e.Value = TypeDescriptor.GetProperties(row.DataBoundItem)[
                     vdnTableDataGridView.Columns[e.ColumnIndex].DataPropertyName].GetValue(row.DataBoundItem);
+            // An entry whose device is not on the subnet has no position: it shows Missing.
+            if (e.Value == null && row != null && e.ColumnIndex == assignedPositionColumn.Index
+                && (!row.IsNewRow || e.RowIndex == vdnTableDataGridView.CurrentCellAddress.Y))
+            {
+                e.Value = Resources.Strings.Missing;
+                e.FormattingApplied = true;
+            }
         }
 
         private void vdnTableDataGridView_CellValueChanged(object sender, DataGridViewCellEventArgs e)

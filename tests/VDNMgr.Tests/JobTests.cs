@@ -188,13 +188,17 @@ namespace VDNMgr.Tests
         [Fact]
         public void PositionShowsWhereTheDeviceIsOrMissing()
         {
-            using (new StandIn(1001, 1002))
+            using (new StandIn(1001, 1002, 1003, 1004, 1005, 1006, 1007, 1008, 1009, 1010))
             {
-                Preset(1, new VdnEntry(1002, "Lamp"));
+                Preset(1, new VdnEntry(1010, "Lamp"));
                 Preset(2, new VdnEntry(7, "Gone"));
+                Preset(3, new VdnEntry(1002, "Fan"));
                 controller.Load();
             }
-            Assert.Equal("Lamp/1002@2 Gone/7@" + Strings.Missing, Table());
+            Assert.Equal("Lamp/1010@10 Gone/7@ Fan/1002@2", Table()); // the grid shows Missing for none
+            // Positions sort as numbers: 2 before 10.
+            ((IBindingList)view.Entries).ApplySort(TypeDescriptor.GetProperties(typeof(VdnEntryUI))["Position"], ListSortDirection.Ascending);
+            Assert.Equal("Gone/7@ Fan/1002@2 Lamp/1010@10", Table());
         }
 
         [Fact]
