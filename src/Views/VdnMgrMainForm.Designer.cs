@@ -348,7 +348,7 @@ namespace VDNMgr.Views
             this.SizeGripStyle = SizeGripStyle.Hide;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.Text = "Virtual Device Name Manager";
-            this.Shown += new EventHandler(this.VdnMgrMainForm_Load);
+            this.Shown += new EventHandler(this.VdnMgrMainForm_Shown);
             this.FormClosed += new FormClosedEventHandler(this.VdnMgrMainForm_FormClosed);
             this.unassignedDevicesGroupBox.ResumeLayout(false);
             ((ISupportInitialize)(this.unassignedDevicesDataGridView)).EndInit();

@@ -173,7 +173,7 @@ namespace VDNMgr.Views
             controller.FormClosed();
         }
 
-        private void VdnMgrMainForm_Load(object sender, EventArgs e)
+        private void VdnMgrMainForm_Shown(object sender, EventArgs e)
         {
             // Show before loading so the window is already on screen while the controller loads
             // data and shows any message boxes owned by it.
@@ -287,9 +287,8 @@ namespace VDNMgr.Views
 
         private void vdnTableDataGridView_KeyPress(object sender, KeyPressEventArgs e)
         {
-            // 27 is the Escape key character. Only Escape is passed on, and every other key gets
-            // the grid's default handling.
-            if (e.KeyChar == 27)
+            // Only Escape is passed on, and every other key gets the grid's default handling.
+            if (e.KeyChar == (char)Keys.Escape)
                 controller.VdnTableHandleEscKey();
         }
 
