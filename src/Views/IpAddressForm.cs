@@ -48,9 +48,9 @@ namespace VDNMgr.Views
         /// Explicit implementation lets the interface be shown as a modal dialog through the base
         /// form.
         /// </summary>
-        DialogResult IIpAddressForm.ShowDialog(IWin32Window e)
+        DialogResult IIpAddressForm.ShowDialog(IWin32Window owner)
         {
-            return ShowDialog(e);
+            return ShowDialog(owner);
         }
 
         private IpAddressFormController controller;
