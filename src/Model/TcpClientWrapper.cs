@@ -70,9 +70,7 @@ namespace VDNMgr.Model
 
                 var bytesRead = tcpClient.GetStream().Read(buffer, 0, buffer.Length);
 
-                var receivedData = Encoding.ASCII.GetString(buffer, 0, bytesRead);
-
-                return receivedData;
+                return Encoding.ASCII.GetString(buffer, 0, bytesRead);
             }
             catch (System.IO.IOException ex)
             {
