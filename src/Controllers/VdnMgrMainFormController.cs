@@ -31,6 +31,7 @@ namespace VDNMgr.Controllers
         public void FormClosed()
         {
             settings.Save();
+            ipAddressForm.Dispose();
         }
 
         public void Load()

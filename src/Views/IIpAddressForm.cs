@@ -1,3 +1,4 @@
+using System;
 using System.Windows.Forms;
 
 namespace VDNMgr.Views
@@ -5,7 +6,7 @@ namespace VDNMgr.Views
     /// <summary>
     /// Dialog used to enter the device IP address.
     /// </summary>
-    public interface IIpAddressForm
+    public interface IIpAddressForm : IDisposable
     {
         DialogResult ShowDialog(IWin32Window owner);
 

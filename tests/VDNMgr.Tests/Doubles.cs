@@ -63,6 +63,8 @@ namespace VDNMgr.Tests
         public string IpAddress { get; set; }
         public List<string> Warnings = new List<string>();
         public void ShowWarningMessage(string message) { Warnings.Add(message); }
+        public bool Disposed;
+        public void Dispose() { Disposed = true; }
 
         public DialogResult ShowDialog(IWin32Window owner)
         {

@@ -232,6 +232,7 @@ namespace VDNMgr.Tests
                 controller.Load();
             }
             controller.FormClosed();
+            Assert.True(factory.Dialog.Disposed);
             Properties.Settings.Default.Reload();
             var nextView = new ViewDouble();
             var nextFactory = new FactoryDouble();
